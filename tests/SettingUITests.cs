@@ -70,12 +70,9 @@ namespace SharePointOnlineActionUI2.Tests
         }
 
         [Fact]
-        public void NullOrForeignActionIsIgnoredAndNoControlReadsNull()
+        public void NullOrForeignActionIsIgnored()
         {
             IActionSettingUI2 ui = CreateSettingUI();
-            ui.Action = NewAction("https://contoso.example/", "Reports", true);
-            Assert.Null(ui.Action);
-
             Control control = CreateControl(ui);
             ui.Action = NewAction("https://contoso.example/", "Reports", false);
             IAction before = ui.Action;
@@ -138,10 +135,13 @@ namespace SharePointOnlineActionUI2.Tests
         }
 
         [Fact]
-        public void CreateActionWithoutControlGivesDefaults()
+        public void WithoutControlActionIsNullAndCreateActionGivesDefaults()
         {
-            SharePointOnlineActionImpl created = (SharePointOnlineActionImpl)CreateSettingUI().CreateAction();
+            IActionSettingUI2 ui = CreateSettingUI();
+            ui.Action = NewAction("https://contoso.example/", "Reports", true);
+            SharePointOnlineActionImpl created = (SharePointOnlineActionImpl)ui.CreateAction();
 
+            Assert.Null(ui.Action);
             Assert.Null(created.TargetUri);
             Assert.Null(created.FolderPath);
             Assert.False(created.OverwriteFile);

@@ -54,6 +54,10 @@ namespace SharePointOnlineActionUI2.Tests
             Assert.True(address.Left >= label2.Right && folder.Top > address.Bottom && overwrite.Top > folder.Bottom);
             Assert.True(test.Top > overwrite.Top && control.Height >= test.Bottom);
             Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, new[] { label2.TabIndex, address.TabIndex, label1.TabIndex, folder.TabIndex, overwrite.TabIndex, test.TabIndex });
+            // A new page shows the action's default address and folder that it stores and saves.
+            SharePointOnlineActionImpl action = ((SharePointOLSettingControl)control).Action;
+            Assert.Equal(action.TargetUri.ToString(), address.Text);
+            Assert.Equal(action.FolderPath, folder.Text);
         }
 
         [Fact]

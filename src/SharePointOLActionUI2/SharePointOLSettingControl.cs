@@ -26,6 +26,7 @@ namespace SharePointOLActionUI2
             catch
             {
             }
+            UpdateUI();
         }
 
         [Browsable(false)]

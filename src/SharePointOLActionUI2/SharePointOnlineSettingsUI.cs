@@ -38,7 +38,7 @@ namespace SharePointOLActionUI2
         public Control CreateControl()
         {
             control = new SharePointOLSettingControl();
-            control.SettingsValueChanged += new EventHandler(webDAVSetingChanged);
+            control.SettingsValueChanged += new EventHandler(control_SettingsValueChanged);
             return control;
         }
 
@@ -46,7 +46,7 @@ namespace SharePointOLActionUI2
         /// Relays the control's change event with this object as the sender, so listeners see the
         /// settings UI rather than the inner control.
         /// </summary>
-        private void webDAVSetingChanged(object sender, EventArgs e)
+        private void control_SettingsValueChanged(object sender, EventArgs e)
         {
             if (SettingValueChanged != null) SettingValueChanged(this, e);
         }

@@ -105,7 +105,7 @@ namespace SharePointOLActionUI2
 
         private static MessageBoxOptions GetMessageBoxOptions(Control control)
         {
-            MessageBoxOptions options = (MessageBoxOptions)0;
+            MessageBoxOptions options = 0;
             // The control's own right-to-left setting takes precedence. Otherwise the flags follow
             // the UI culture; for a left-to-right culture no options are set.
             if (control != null && control.RightToLeft == RightToLeft.Yes)

@@ -121,17 +121,17 @@ namespace SharePointOLActionUI2
 
         private void testConnectionButton_Click(object sender, EventArgs e)
         {
-            SharePointOnlineActionImpl action;
+            SharePointOnlineActionImpl testAction;
 
             try
             {
                 // Builds a separate action from the current text, so testing never alters the
                 // configured action.
-                action = new SharePointOnlineActionImpl();
-                action.FolderPath = folderPath.Text;
-                action.TargetUri = new Uri(addressText.Text);
+                testAction = new SharePointOnlineActionImpl();
+                testAction.FolderPath = folderPath.Text;
+                testAction.TargetUri = new Uri(addressText.Text);
                    
-                if (action.TestConnection())
+                if (testAction.TestConnection())
                     MessageBox.Show(this, Resources.Message_ConnectionTest_Success, Resources.Message_ConnectionTest_Title,
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
                         MessageBoxDefaultButton.Button1, GetMessageBoxOptions(this));
